@@ -43,13 +43,14 @@ namespace UnityEngine
 
         internal static void RequestLoad(int index) { pendingLoad = index; }
 
-        /// <summary>Destroys every object not kept by DontDestroyOnLoad and builds the scene.</summary>
+        /// <summary>Destroys every object not kept by DontDestroyOnLoad, builds the scene and wakes it.</summary>
         public static void Load(int index)
         {
             foreach (GameObject go in objects.ToArray())
                 if (!go.kept && go.transform.parent == null) Destroy(go);
             loadedLevel = index;
             scenes[index].Value();
+            Wake(components.ToArray());
         }
 
         /// <summary>Destroys every object, kept ones too, and forgets the scenes (a fresh start).</summary>
@@ -83,8 +84,7 @@ namespace UnityEngine
         {
             Time.deltaTime = FrameTime * Time.timeScale;
             Component[] live = components.ToArray();
-            foreach (Component c in live)
-                if (IsRunning(c) && !c.awoken) { c.awoken = true; Send(c, "Awake"); }
+            Wake(live);
             foreach (Component c in live)
                 if (IsRunning(c) && c.awoken && !c.started) { c.started = true; Send(c, "Start"); }
             foreach (Component c in live)
@@ -102,6 +102,12 @@ namespace UnityEngine
                 pendingLoad = -1;
                 Load(index);
             }
+        }
+
+        private static void Wake(Component[] live)
+        {
+            foreach (Component c in live)
+                if (IsRunning(c) && !c.awoken) { c.awoken = true; Send(c, "Awake"); }
         }
 
         internal static void StartCoroutine(Coroutine co)
