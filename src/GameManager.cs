@@ -331,6 +331,7 @@ public class GameManager : MonoBehaviour {
 		buyPopUpBuyBtn.SetActive (false);
 		trainSelection.SetActive(true);
 		buyPopUp.SetActive(false);
+		showcarINFO();
 	}
 	/// <summary>
 	/// Closes the popup and keeps PlayerCost. Nothing is charged until Yes is pressed.
