@@ -696,7 +696,7 @@ public class GameManager : MonoBehaviour {
 	// THis is to Lock and UnLock Levels
 	public void LevelSelectionLockUnlockItems()
 	{
-		for(int i=0;i<GameContoller.SharedInstance.UnlockedLevelNo ;i++)
+		for(int i=0;i<GameContoller.SharedInstance.UnlockedLevelNo && i<Levels.Length ;i++)
 		{
 			Levels[i].GetComponent<LeveSelectionManage>().unlockedButton.SetActive(true);
 			Levels[i].GetComponent<LeveSelectionManage>().StarsObject.SetActive(true);
