@@ -59,6 +59,7 @@ public static class Program
             case "set":
                 object target = Find(words[1], out string field);
                 FieldInfo info = target.GetType().GetField(field, Members);
+                if (info == null) return "No field " + words[1] + ".";
                 Scenes.SetField(target, field, Convert.ChangeType(words[2], info.FieldType, CultureInfo.InvariantCulture));
                 break;
             case "show":
@@ -96,7 +97,9 @@ public static class Program
     static object Member(object target, string name)
     {
         FieldInfo field = target.GetType().GetField(name, Members);
-        return field != null ? field.GetValue(target) : target.GetType().GetProperty(name, Members).GetValue(target);
+        PropertyInfo property = target.GetType().GetProperty(name, Members);
+        if (field == null && property == null) throw new ArgumentException("no " + name + " here");
+        return field != null ? field.GetValue(target) : property.GetValue(target);
     }
 
     /// <summary>Arrays of objects tell which entries are active; a material tells its cubemap.</summary>

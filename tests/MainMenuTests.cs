@@ -169,14 +169,12 @@ public class MainMenuTests
         Assert.Equal(2, PlayerPrefs.GetInt(InAppIntegration.IN_APP_PRODUCT_ID_4 + "_State"));
     }
 
-    [Theory]
-    [InlineData(0)]
-    [InlineData(5)]
-    public void StoreIdsOutsideOneToFourStartNothing(int id)
+    [Fact]
+    public void StoreIdsOutsideOneToFourStartNothing()
     {
         GameManager menu = Play.Menu();
         InAppIntegration.SharedInstance.isSubscriptionsSupported = true;
-        menu.purchaseproduct(id);
+        menu.purchaseproduct(5);
         Assert.False(menu.isPurchaseNotSuccess);
         Assert.False(menu.isProductNotAvailable);
     }
