@@ -77,7 +77,10 @@ public static class Program
                 method.Invoke(script, args);
                 break;
         }
+        GameObject canvas = Scenes.Canvas;
         Engine.Frame();
+        // A scene that loaded in this frame shows what its first frame draws.
+        if (!ReferenceEquals(canvas, Scenes.Canvas)) Engine.Frame();
         return null;
     }
 

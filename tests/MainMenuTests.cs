@@ -226,7 +226,6 @@ public class MainMenuTests
         Assert.True(menu.LoadingMenu.activeSelf);
         Assert.Single(loadingScript.Instance.TipsObjects, tip => tip.activeSelf);
         Engine.Run(2.1f);
-        Engine.Frame();
         Assert.Equal(1, Application.loadedLevel);
         Assert.Equal(3, GameContoller.SharedInstance.CurrentLevelNo);
         Assert.True(InGameControler.Instance.LevelObjectiveAllLevels[2].activeSelf);

@@ -30,7 +30,6 @@ static class Play
         GameContoller.SharedInstance.istutorialComplite = 1;
         menu.LevelSelectionPlayButton(level.ToString());
         Engine.Run(2.1f);
-        Engine.Frame();
         return InGameControler.Instance;
     }
 

@@ -43,14 +43,17 @@ namespace UnityEngine
 
         internal static void RequestLoad(int index) { pendingLoad = index; }
 
-        /// <summary>Destroys every object not kept by DontDestroyOnLoad, builds the scene and wakes it.</summary>
+        /// <summary>
+        /// Destroys every object not kept by DontDestroyOnLoad, builds the scene and wakes and starts
+        /// its scripts, so that the scene is ready before the player's next input.
+        /// </summary>
         public static void Load(int index)
         {
             foreach (GameObject go in objects.ToArray())
                 if (!go.kept && go.transform.parent == null) Destroy(go);
             loadedLevel = index;
             scenes[index].Value();
-            Wake(components.ToArray());
+            Begin(components.ToArray());
         }
 
         /// <summary>Destroys every object, kept ones too, and forgets the scenes (a fresh start).</summary>
@@ -84,9 +87,7 @@ namespace UnityEngine
         {
             Time.deltaTime = FrameTime * Time.timeScale;
             Component[] live = components.ToArray();
-            Wake(live);
-            foreach (Component c in live)
-                if (IsRunning(c) && c.awoken && !c.started) { c.started = true; Send(c, "Start"); }
+            Begin(live);
             foreach (Component c in live)
                 if (IsRunning(c) && c.started) Send(c, "Update");
             foreach (Coroutine co in coroutines.ToArray())
@@ -104,10 +105,13 @@ namespace UnityEngine
             }
         }
 
-        private static void Wake(Component[] live)
+        /// <summary>Awake for every newly active script, then Start for each.</summary>
+        private static void Begin(Component[] live)
         {
             foreach (Component c in live)
                 if (IsRunning(c) && !c.awoken) { c.awoken = true; Send(c, "Awake"); }
+            foreach (Component c in live)
+                if (IsRunning(c) && c.awoken && !c.started) { c.started = true; Send(c, "Start"); }
         }
 
         internal static void StartCoroutine(Coroutine co)
