@@ -60,7 +60,7 @@ public static class Program
                 object target = Find(words[1], out string field);
                 FieldInfo info = target.GetType().GetField(field, Members);
                 if (info == null) return "No field " + words[1] + ".";
-                Scenes.SetField(target, field, Convert.ChangeType(words[2], info.FieldType, CultureInfo.InvariantCulture));
+                info.SetValue(target, Convert.ChangeType(words[2], info.FieldType, CultureInfo.InvariantCulture));
                 break;
             case "show":
                 object value = Find(words[1], out string path);
