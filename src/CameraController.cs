@@ -12,7 +12,7 @@ public class CameraController : MonoBehaviour {
     private void Rotate (float xMovement, float yMovement)
     {
         _xRotation = _xRotation + xMovement;
-        _yYRotation = _yYRotation;
+        _yYRotation = _yYRotation + yMovement;
         
     }
 
@@ -28,7 +28,7 @@ public class CameraController : MonoBehaviour {
 
         // Each frame keeps (1 - _lerpRate) of the turn: at 0.1, 10 becomes 9, then 8.1.
         _xRotation = Mathf.Lerp(_xRotation, 0f, _lerpRate);
-        _yYRotation = Mathf.Lerp(0f, 0f, _lerpRate);
+        _yYRotation = Mathf.Lerp(_yYRotation, 0f, _lerpRate);
 
         // Added every frame, so _xRotation acts as a turn speed.
         transform.eulerAngles += new Vector3(0f, _xRotation, -_yYRotation);

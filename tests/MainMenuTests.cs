@@ -245,5 +245,8 @@ public class MainMenuTests
         Assert.True(turned > 10);
         Engine.Run(1);
         Assert.Equal(turned, camera.transform.eulerAngles.y, 0.5f);
+        Engine.Drag(0, 10);
+        Engine.Run(1);
+        Assert.True(camera.transform.eulerAngles.z < -10);
     }
 }
