@@ -2419,10 +2419,11 @@ public class InGameControler : MonoBehaviour {
 	}
 	public void XpIncreased()
 	{
-		// Adds a fixed 0.01 per call with no Time.deltaTime, and Update calls it once per frame
-		// while the speed condition holds. At 60 frames a second that is 0.6 XP a second, so the
-		// first level 1 star (more than 13) takes about 22 s of driving within the limit.
-		XPAmount += 0.01f;
+		// Adds 0.01 per call, times Time.timeScale so that nothing is earned while paused, and
+		// Update calls it once per frame while the speed condition holds. At 60 frames a second
+		// that is 0.6 XP a second, so the first level 1 star (more than 13) takes about 22 s of
+		// driving within the limit.
+		XPAmount += 0.01f * Time.timeScale;
 
 	}
 	public void SecondDecreasing()

@@ -212,11 +212,15 @@ public class InGameTests
     public void J18_PauseFreezesTheClockAndEscapeResumes()
     {
         InGameControler game = Play.Driving(1);
+        game.SpeedLimitSets(12);
+        game.XpIncreasedFlag = true;
+        Play.Track.acceleration.targetSpeed = 10;
         game.InGameMenuPauseButton();
         float seconds = game.Seconds;
         Engine.Run(2);
         Assert.True(game.PauseMenu.activeSelf);
         Assert.Equal(seconds, game.Seconds);
+        Assert.Equal(0, game.XPAmount);
         Engine.KeyUp(KeyCode.Escape);
         Engine.Frame();
         Assert.True(game.InGameMenu.activeSelf);
