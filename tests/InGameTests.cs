@@ -69,10 +69,7 @@ public class InGameTests
     [Fact]
     public void J15_HudShowsLimitSpeedPointsAndClock()
     {
-        InGameControler game = Play.Driving(1);
-        game.SpeedLimitSets(12);
-        game.XpIncreasedFlag = true;
-        Play.Track.acceleration.targetSpeed = 9.5f;
+        InGameControler game = Play.Scoring(9.5f);
         Engine.Run(10);
         Assert.Equal("60", game.SpeedLimit.text);
         Assert.Equal("47", game.trainSpeed.text);
@@ -89,10 +86,7 @@ public class InGameTests
     [InlineData(5f, Direction.Backward)]
     public void NoPointsOutsideTheSpeedWindowOrInReverse(float speed, Direction direction)
     {
-        InGameControler game = Play.Driving(1);
-        game.SpeedLimitSets(12);
-        game.XpIncreasedFlag = true;
-        Play.Track.acceleration.targetSpeed = speed;
+        InGameControler game = Play.Scoring(speed);
         Play.Track.acceleration.direction = direction;
         Engine.Run(5);
         Assert.Equal(0, game.XPAmount);
@@ -211,10 +205,7 @@ public class InGameTests
     [Fact]
     public void J18_PauseFreezesTheClockAndEscapeResumes()
     {
-        InGameControler game = Play.Driving(1);
-        game.SpeedLimitSets(12);
-        game.XpIncreasedFlag = true;
-        Play.Track.acceleration.targetSpeed = 10;
+        InGameControler game = Play.Scoring(10);
         game.InGameMenuPauseButton();
         float seconds = game.Seconds;
         Engine.Run(2);

@@ -42,6 +42,16 @@ static class Play
         return game;
     }
 
+    /// <summary>Level 1 being driven at the given target speed, with a limit of 12 and points on.</summary>
+    public static InGameControler Scoring(float speed)
+    {
+        InGameControler game = Driving(1);
+        game.SpeedLimitSets(12);
+        game.XpIncreasedFlag = true;
+        Track.acceleration.targetSpeed = speed;
+        return game;
+    }
+
     public static ZenFulcrum.Track.Track Track
     {
         get { return SpeedHandler.Instance.track.GetComponent<ZenFulcrum.Track.Track>(); }
