@@ -7,12 +7,12 @@ public class CameraController : MonoBehaviour {
     private float _lerpRate;
 
      private float _xRotation;
-    private float   _yYRotation;
+    private float   _yRotation;
 
     private void Rotate (float xMovement, float yMovement)
     {
         _xRotation = _xRotation + xMovement;
-        _yYRotation = _yYRotation + yMovement;
+        _yRotation = _yRotation + yMovement;
         
     }
 
@@ -28,10 +28,10 @@ public class CameraController : MonoBehaviour {
 
         // Each frame keeps (1 - _lerpRate) of the turn: at 0.1, 10 becomes 9, then 8.1.
         _xRotation = Mathf.Lerp(_xRotation, 0f, _lerpRate);
-        _yYRotation = Mathf.Lerp(_yYRotation, 0f, _lerpRate);
+        _yRotation = Mathf.Lerp(_yRotation, 0f, _lerpRate);
 
         // Added every frame, so _xRotation acts as a turn speed.
-        transform.eulerAngles += new Vector3(0f, _xRotation, -_yYRotation);
+        transform.eulerAngles += new Vector3(0f, _xRotation, -_yRotation);
 	}
 
     private void OnDestroy()
