@@ -5,7 +5,7 @@ using Direction = ZenFulcrum.Track.Track.SpeedAndForce.ActDirection;
 public class InGameTests
 {
     [Fact]
-    public void J12_LevelSetupPicksObjectiveTrainSceneryCamerasAndBlocker()
+    public void LevelSetupPicksObjectiveTrainSceneryCamerasAndBlocker()
     {
         GameManager menu = Play.Menu();
         GameManager.PlayerIndex = 2;
@@ -28,7 +28,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J13_ObjectivePlayStartsTheLevelClockOnCameraZero()
+    public void ObjectivePlayStartsTheLevelClockOnCameraZero()
     {
         InGameControler game = Play.Driving(10);
         Assert.False(game.LevelObjective.activeSelf);
@@ -41,7 +41,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J14_TheFirstPlayRunsTheTutorialAndSavesItsCompletion()
+    public void TheFirstPlayRunsTheTutorialAndSavesItsCompletion()
     {
         InGameControler game = Play.Level(1);
         GameContoller.SharedInstance.istutorialComplite = 0;
@@ -67,7 +67,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J15_HudShowsLimitSpeedPointsAndClock()
+    public void HudShowsLimitSpeedPointsAndClock()
     {
         InGameControler game = Play.Scoring(9.5f);
         Engine.Run(10);
@@ -93,7 +93,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J16_TimeOutFailsPaysForPointsAndStopsTheTrain()
+    public void TimeOutFailsPaysForPointsAndStopsTheTrain()
     {
         InGameControler game = Play.Driving(1);
         game.Minite = 0;
@@ -129,7 +129,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J17_StationStopThenWinUnlocksTheNextLevelAndNextPlaysIt()
+    public void StationStopThenWinUnlocksTheNextLevelAndNextPlaysIt()
     {
         InGameControler game = Play.Driving(1);
         game.IsLevelComplite = true;
@@ -203,7 +203,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J18_PauseFreezesTheClockAndEscapeResumes()
+    public void PauseFreezesTheClockAndEscapeResumes()
     {
         InGameControler game = Play.Scoring(10);
         game.InGameMenuPauseButton();
@@ -231,7 +231,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J19_HornSoundsAndIsOnForATenthOfASecond()
+    public void HornSoundsAndIsOnForATenthOfASecond()
     {
         InGameControler game = Play.Driving(1);
         game.InGameMenuHornButton();
@@ -244,7 +244,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J20_CameraButtonCyclesTheFirstFourCameras()
+    public void CameraButtonCyclesTheFirstFourCameras()
     {
         InGameControler game = Play.Driving(1);
         for (int press = 1; press <= 4; press++)
@@ -256,7 +256,7 @@ public class InGameTests
     }
 
     [Fact]
-    public void J21_TrainMaterialsTakeTheNearestProbesCubemap()
+    public void TrainMaterialsTakeTheNearestProbesCubemap()
     {
         InGameControler game = Play.Level(1);
         Material paint = game.Train.GetComponentsInChildren<Renderer>()[0].materials[0];

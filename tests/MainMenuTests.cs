@@ -16,7 +16,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J1_OpeningShowsSavedSoundStateAndCoinLabelsFollowTheTotal()
+    public void OpeningShowsSavedSoundStateAndCoinLabelsFollowTheTotal()
     {
         GameManager menu = Play.Menu(("SoundONOFF", 1), ("totalCoin", 40));
         Assert.Equal("SoundOff", menu.SoundButton.GetComponent<Image>().sprite.name);
@@ -29,7 +29,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J2_NavigationOpensEachPanelAndBackReturns()
+    public void NavigationOpensEachPanelAndBackReturns()
     {
         GameManager menu = Play.Menu();
         menu.MainMenuSettingButton();
@@ -69,7 +69,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J3_SoundOffIsSavedSilencesEveryClipAndShowsOnTheButton()
+    public void SoundOffIsSavedSilencesEveryClipAndShowsOnTheButton()
     {
         GameManager menu = Play.Menu();
         menu.SettingSoundONOFFButton();
@@ -83,7 +83,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J4_LinksOpenTheirPages()
+    public void LinksOpenTheirPages()
     {
         GameManager menu = Play.Menu();
         string printed = Printed(() =>
@@ -98,7 +98,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J5_BrowsingWrapsAndShowsEachTrain()
+    public void BrowsingWrapsAndShowsEachTrain()
     {
         GameManager menu = Play.Menu();
         menu.MainMenuplayButton();
@@ -116,7 +116,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J6_BuyingATrainChargesItAndOffersPlay()
+    public void BuyingATrainChargesItAndOffersPlay()
     {
         GameManager menu = Play.Menu(("totalCoin", 1500));
         menu.MainMenuplayButton();
@@ -152,7 +152,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J7_CoinStoreAnswersUnpaidAndAPaidAnswerAddsCoinsAndConsumes()
+    public void CoinStoreAnswersUnpaidAndAPaidAnswerAddsCoinsAndConsumes()
     {
         GameManager menu = Play.Menu();
         InAppIntegration store = InAppIntegration.SharedInstance;
@@ -180,7 +180,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J8_AdsShowAndARewardedAdGivesTenCoins()
+    public void AdsShowAndARewardedAdGivesTenCoins()
     {
         GameManager menu = Play.Menu();
         Assert.Contains("interstitial", Printed(menu.showInterstitial));
@@ -189,7 +189,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J9_LevelSelectShowsUnlockedLevelsAndEarnedStars()
+    public void LevelSelectShowsUnlockedLevelsAndEarnedStars()
     {
         GameManager menu = Play.Menu(("UnlockedLevelNo", 3), ("Level2Star1", 1), ("Level1Star3", 1));
         menu.TrainSelectionSelectButton();
@@ -217,7 +217,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J10_StartingALevelShowsOneTipThenLoadsTheLevel()
+    public void StartingALevelShowsOneTipThenLoadsTheLevel()
     {
         GameManager menu = Play.Menu();
         GameManager.PlayerIndex = 3;
@@ -233,7 +233,7 @@ public class MainMenuTests
     }
 
     [Fact]
-    public void J11_MouseDragTurnsTheShowroomCamera()
+    public void MouseDragTurnsTheShowroomCamera()
     {
         Play.Menu();
         CameraController camera = (CameraController)UnityEngine.Object.FindObjectOfType(typeof(CameraController));
