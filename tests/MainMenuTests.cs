@@ -60,12 +60,13 @@ public class MainMenuTests
     public void EscapeLeadsEachPanelToItsParent(string panel, string parent)
     {
         GameManager menu = Play.Menu();
+        GameObject Field(string name) { return (GameObject)typeof(GameManager).GetField(name).GetValue(menu); }
         menu.DisableAllObject();
-        ((GameObject)typeof(GameManager).GetField(panel).GetValue(menu)).SetActive(true);
+        Field(panel).SetActive(true);
         Engine.KeyUp(KeyCode.Escape);
         Engine.Frame();
-        Assert.True(((GameObject)typeof(GameManager).GetField(parent).GetValue(menu)).activeSelf);
-        Assert.False(((GameObject)typeof(GameManager).GetField(panel).GetValue(menu)).activeSelf);
+        Assert.True(Field(parent).activeSelf);
+        Assert.False(Field(panel).activeSelf);
     }
 
     [Fact]
